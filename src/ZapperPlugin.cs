@@ -7,6 +7,10 @@ using UnityEngine;
 [BepInPlugin("ExampleAuthor.Zapper", "Zapper", "1.00")]
 public partial class ZapperPlugin : BaseUnityPlugin
 {
+	private static string BasePath;
+
+	public ZapperPlugin() { }
+
 	/// <summary>
 	/// BasePath is the folder holding this plugin's DLL, so asset packs are found beside the plugin
 	/// wherever it is installed.
