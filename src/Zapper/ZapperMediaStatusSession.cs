@@ -74,6 +74,10 @@ namespace Zapper
 			{
 				Logging.LogLine(ex);
 			}
+			finally
+			{
+				p.Dispose();
+			}
 		}
 	}
 }
